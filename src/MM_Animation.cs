@@ -165,9 +165,7 @@ public class MM_Animation : MonoBehaviour {
 
 	public void ShopToStore()
 	{
-        // status becomes "Menu" though Store is now shown, so Escape here opens the exit window
-        // rather than StoreToMenu.
-        status = "Menu";
+        status = "Store";
         Store.MoveIn(GUIAnimSystem.eGUIMove.SelfAndChildren);
 		Shop.MoveOut (GUIAnimSystem.eGUIMove.SelfAndChildren);
 	}
