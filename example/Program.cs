@@ -82,7 +82,11 @@ public static class Program
 		{
 			string[] w = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			GameObject target = w.Length > 1 ? GameObject.Find(w[0]) : null, camera = GameObject.Find("Weapon Camera"), aimed = w.Length == 2 ? GameObject.Find(w[1]) : null;
-			if (w.Length == 2 && w[0] == "key" && Enum.TryParse(w[1], out KeyCode key))
+			if (w.Length == 0)
+			{
+				continue;
+			}
+			else if (w.Length == 2 && w[0] == "key" && Enum.TryParse(w[1], out KeyCode key))
 			{
 				Input.ReleaseKey(key);
 			}
