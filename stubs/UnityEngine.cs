@@ -182,7 +182,6 @@ namespace UnityEngine
 
 		public float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
 
-		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
@@ -337,8 +336,12 @@ namespace UnityEngine
 				}
 				Vector3 to = c.transform.position - origin;
 				float along = Vector3.Dot(to, dir), off = Vector3.Dot(to, to) - along * along;
+				if (off > c.radius * c.radius)
+				{
+					continue;
+				}
 				float hit = along - (float)Math.Sqrt(c.radius * c.radius - off);
-				if (off <= c.radius * c.radius && hit >= 0f && hit <= maxDistance)
+				if (hit >= 0f && hit <= maxDistance)
 				{
 					maxDistance = hit;
 					hitInfo.collider = c;
