@@ -51,8 +51,8 @@ public class TimeBomb : MonoBehaviour
 		if (GameObject.Find("Weapon Camera"))
 		{
 			this.mainCamera = GameObject.Find("Weapon Camera").gameObject.GetComponent<Camera>();
+			this.Target = this.mainCamera.transform;
 		}
-		this.Target = this.mainCamera.transform;
 		// Until settime runs, the countdown uses the 5-second default.
 		base.Invoke("settime", 0.05f);
 	}
@@ -64,7 +64,7 @@ public class TimeBomb : MonoBehaviour
 
 	private void Update()
 	{
-		// temp starts at 0, so the first frame shows 00:00.
+		// Once the time has run out, the display stays at 00:00.
 		if (this.temp <= 0f)
 		{
 			this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0);
@@ -78,8 +78,14 @@ public class TimeBomb : MonoBehaviour
 		this.temp = this.RemainingTime - this.timer;
 		this.minutes = Mathf.Floor(this.temp / 60f);
 		this.seconds = this.temp % 60f;
-		this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", this.minutes, this.seconds);
-		this.playerDistance = Vector3.Distance(this.Target.transform.position, base.transform.position);
+		if (this.temp > 0f)
+		{
+			this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", this.minutes, this.seconds);
+		}
+		if (this.mainCamera != null)
+		{
+			this.playerDistance = Vector3.Distance(this.Target.transform.position, base.transform.position);
+		}
 		RaycastHit hitInfo;
 		if (this.mainCamera != null && Physics.Raycast(this.mainCamera.transform.position, this.mainCamera.transform.forward, out hitInfo, 5f))
 		{
