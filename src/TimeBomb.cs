@@ -15,13 +15,13 @@ public class TimeBomb : MonoBehaviour
 
 	private float timer;
 
-	private float temp;
+	private float timeLeft;
 
-	private float RemainingTime = 5f;
+	private float countdownTime = 5f;
 
 	public AudioSource AsBombDifuse;
 
-	private bool IsDifuseBump;
+	private bool IsBombDefused;
 
 	private Camera mainCamera;
 
@@ -39,18 +39,16 @@ public class TimeBomb : MonoBehaviour
 
 	private float defusetime = 6f;
 
-	private float vl;
-
 	public bl_MiniMapItem MMIcon;
 
-	private bool IsStartDufusingBomp;
+	private bool IsStartDefusingBomb;
 
 	private void Start()
 	{
 		this.timer = 0f;
 		if (GameObject.Find("Weapon Camera"))
 		{
-			this.mainCamera = GameObject.Find("Weapon Camera").gameObject.GetComponent<Camera>();
+			this.mainCamera = GameObject.Find("Weapon Camera").GetComponent<Camera>();
 			this.Target = this.mainCamera.transform;
 		}
 		// Until settime runs, the countdown uses the 5-second default.
@@ -59,32 +57,32 @@ public class TimeBomb : MonoBehaviour
 
 	private void settime()
 	{
-		this.RemainingTime = (float)(60 * PlayerPref.DefuseBombTime);
+		this.countdownTime = 60 * PlayerPref.DefuseBombTime;
 	}
 
 	private void Update()
 	{
 		// Once the time has run out, the display stays at 00:00.
-		if (this.temp <= 0f)
+		if (this.timeLeft <= 0f)
 		{
 			this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", 0, 0);
 		}
 		// Once defused, the countdown and aiming checks stop for good.
-		if (this.IsDifuseBump)
+		if (this.IsBombDefused)
 		{
 			return;
 		}
 		this.timer += Time.deltaTime;
-		this.temp = this.RemainingTime - this.timer;
-		this.minutes = Mathf.Floor(this.temp / 60f);
-		this.seconds = this.temp % 60f;
-		if (this.temp > 0f)
+		this.timeLeft = this.countdownTime - this.timer;
+		this.minutes = Mathf.Floor(this.timeLeft / 60f);
+		this.seconds = this.timeLeft % 60f;
+		if (this.timeLeft > 0f)
 		{
 			this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", this.minutes, this.seconds);
 		}
 		if (this.mainCamera != null)
 		{
-			this.playerDistance = Vector3.Distance(this.Target.transform.position, base.transform.position);
+			this.playerDistance = Vector3.Distance(this.Target.position, base.transform.position);
 		}
 		RaycastHit hitInfo;
 		if (this.mainCamera != null && Physics.Raycast(this.mainCamera.transform.position, this.mainCamera.transform.forward, out hitInfo, 5f))
@@ -93,26 +91,26 @@ public class TimeBomb : MonoBehaviour
 			// collider, or the bomb from too far, cancels the tween.
 			if (hitInfo.collider.tag == "timeBomb" && this.playerDistance < 6f)
 			{
-				if (!this.IsStartDufusingBomp)
+				if (!this.IsStartDefusingBomb)
 				{
-					this.IsStartDufusingBomp = true;
+					this.IsStartDefusingBomb = true;
 					// onupdate writes the current value back to defusetime, so a restart resumes
 					// from there and lasts half of it. A first run goes 6 to 1 in 3 s; a restart
 					// from 4 takes 2 s.
 					iTween.ValueTo(base.gameObject, iTween.Hash("from", this.defusetime, "to", 1, "time", this.defusetime * 0.5f, "onupdate", "UpdateDefusingBomb", "oncomplete", "EndDefusingBomb"));
 				}
 			}
-			else if (this.IsStartDufusingBomp)
+			else if (this.IsStartDefusingBomb)
 			{
 				iTween.Stop(base.gameObject);
-				this.IsStartDufusingBomp = false;
+				this.IsStartDefusingBomb = false;
 			}
 		}
 	}
 
 	private void StartDefusingBomb()
 	{
-		this.IsStartDufusingBomp = true;
+		this.IsStartDefusingBomb = true;
 	}
 
 	private void EndDefusingBomb()
@@ -138,7 +136,7 @@ public class TimeBomb : MonoBehaviour
 			this.AsBombDifuse.Play();
 		}
 		base.gameObject.GetComponent<AudioSource>().enabled = false;
-		this.IsDifuseBump = true;
+		this.IsBombDefused = true;
 		this.TxtTimeBump.text = "STOP";
 		this.Bar.text = string.Empty;
 		this.SparkEffect.SetActive(true);
