@@ -28,26 +28,26 @@ public class Loading : MonoBehaviour {
 		}
 	}
 
-	IEnumerator LoadScene(int levelname)
+	IEnumerator LoadScene(int levelNo)
 	{
-		async = Application.LoadLevelAsync (levelname);                    //异步加载场景
+		async = Application.LoadLevelAsync (levelNo);                    //异步加载场景
 		yield return async; 
 	}
 	
-	public void LoadLevel(int levelname)
+	public void LoadLevel(int levelNo)
 	{
-        PlayerPref.LevelNo = levelname;
-        PlayerPref.MissionNo = levelname;
-		// levelname is one-based: mission 1 uses slider and info entries at index 0, so 0 or a
+        PlayerPref.LevelNo = levelNo;
+        PlayerPref.MissionNo = levelNo;
+		// levelNo is one-based: mission 1 uses slider and info entries at index 0, so 0 or a
 		// value past the arrays throws.
-		PlayerPref.Menu_Loading = this.gameObject.GetComponent<MM_manager> ().OBLevelselection.LoadingSlder [levelname - 1];
-		PlayerPref.MissionTask = info.MissionTask [levelname - 1];
-        PlayerPref.MissionName = info.MissionName[levelname - 1];
-        PlayerPref.TotalEnemy = info.TotalKillInMission[levelname - 1];
+		PlayerPref.Menu_Loading = this.gameObject.GetComponent<MM_manager> ().OBLevelselection.LoadingSlder [levelNo - 1];
+		PlayerPref.MissionTask = info.MissionTask [levelNo - 1];
+        PlayerPref.MissionName = info.MissionName[levelNo - 1];
+        PlayerPref.TotalEnemy = info.TotalKillInMission[levelNo - 1];
 		is_open_scene = true;
 		// The same number picks the build index of the scene, so missions must sit at build
 		// indices 1 and up.
-		StartCoroutine (LoadScene (levelname));
+		StartCoroutine (LoadScene (levelNo));
 
         PlayerPref.IsComeFromMenu = true;
 
