@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 /// <summary>
 /// Slides menu panels in and out and tracks which one is open so the back key can return to the
@@ -14,7 +13,6 @@ public class MM_Animation : MonoBehaviour {
     /// <summary>
     /// status strings must match the switch cases exactly, including the lowercase "setting".
     /// </summary>
-    static Dictionary<string, int> dy;
     string status = "Menu";
 
 
