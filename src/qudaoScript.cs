@@ -24,7 +24,7 @@ public class QudaoScript : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("Qudao", new object[0]);
+				androidJavaObject.Call("Qudao");
 			}
 		}
 	}
@@ -52,7 +52,7 @@ public class QudaoScript : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("Kefu", new object[0]);
+				androidJavaObject.Call("Kefu");
 			}
 		}
 	}
@@ -63,7 +63,7 @@ public class QudaoScript : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("Yinsi", new object[0]);
+				androidJavaObject.Call("Yinsi");
 			}
 		}
 	}
@@ -74,7 +74,7 @@ public class QudaoScript : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("Gengduo", new object[0]);
+				androidJavaObject.Call("Gengduo");
 			}
 		}
 	}
@@ -85,7 +85,7 @@ public class QudaoScript : MonoBehaviour
 		{
 			using (AndroidJavaObject androidJavaObject = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				androidJavaObject.Call("Quit", new object[0]);
+				androidJavaObject.Call("Quit");
 			}
 		}
 	}
