@@ -5,5 +5,5 @@ public class bl_MiniMapItem : MonoBehaviour
 {
 	public void HideItem() { gameObject.SetActive(false); }
 
-	public void DestroyItem(bool inmediate) { Destroy(gameObject); }
+	public void DestroyItem(bool immediate) { Destroy(gameObject); }
 }
