@@ -80,13 +80,10 @@ public class TimeBomb : MonoBehaviour
 		{
 			this.TxtTimeBump.text = string.Format("{0:00}:{1:00}", this.minutes, this.seconds);
 		}
-		if (this.mainCamera != null)
-		{
-			this.playerDistance = Vector3.Distance(this.Target.position, base.transform.position);
-		}
 		RaycastHit hitInfo;
 		if (this.mainCamera != null && Physics.Raycast(this.mainCamera.transform.position, this.mainCamera.transform.forward, out hitInfo, 5f))
 		{
+			this.playerDistance = Vector3.Distance(this.Target.position, base.transform.position);
 			// The ray reaches 5 units and the player must be under 6 units away. Hitting another
 			// collider, or the bomb from too far, cancels the tween.
 			if (hitInfo.collider.tag == "timeBomb" && this.playerDistance < 6f)
